@@ -84,13 +84,16 @@ namespace RenmeVel.Terminal3
             protected override void OnPaint(PaintEventArgs e)
             {
                 e.Graphics.Clear(SystemColors.Control);
-                foreach (Tab tab in Tabs)
+                using (Font bold = new Font(Font, FontStyle.Bold))
                 {
-                    Rectangle bounds = GetTabBounds(tab);
-                    bool active = tab.Content == DockPane.ActiveContent;
-                    e.Graphics.FillRectangle(active ? SystemBrushes.Window : SystemBrushes.Control, bounds);
-                    e.Graphics.DrawRectangle(SystemPens.ControlDark, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
-                    TextRenderer.DrawText(e.Graphics, tab.Content.DockHandler.TabText, active ? new Font(Font, FontStyle.Bold) : Font, bounds, SystemColors.ControlText);
+                    foreach (Tab tab in Tabs)
+                    {
+                        Rectangle bounds = GetTabBounds(tab);
+                        bool active = tab.Content == DockPane.ActiveContent;
+                        e.Graphics.FillRectangle(active ? SystemBrushes.Window : SystemBrushes.Control, bounds);
+                        e.Graphics.DrawRectangle(SystemPens.ControlDark, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+                        TextRenderer.DrawText(e.Graphics, tab.Content.DockHandler.TabText, active ? bold : Font, bounds, SystemColors.ControlText);
+                    }
                 }
             }
         }

@@ -2,7 +2,6 @@ namespace RenmeVel.Terminal3
 {
     using System;
     using System.Collections.Generic;
-    using System.Drawing;
     using System.IO;
     using System.Reflection;
     using System.Windows.Forms;
@@ -13,26 +12,14 @@ namespace RenmeVel.Terminal3
     /// Its Window menu lists each visible DocumentWindow kind of the program and of the plug-ins
     /// beside it. The document layout is saved on closing and restored at the next start.
     /// </summary>
-    public class MainForm : Form
+    public partial class MainForm : Form
     {
-        private DockPanel m_DockPanel;
-        private ToolStripMenuItem m_WindowMenu;
         private Dictionary<String, Type> m_WindowTypes = new Dictionary<String, Type>();
 
         public MainForm()
         {
-            m_DockPanel = new DockPanel();
-            m_DockPanel.Dock = DockStyle.Fill;
-            m_DockPanel.DocumentStyle = DocumentStyle.DockingWindow;
-            m_DockPanel.Theme = new PlainTheme();
-            m_WindowMenu = new ToolStripMenuItem("&Window");
-            MenuStrip menuStrip = new MenuStrip();
-            menuStrip.Items.Add(m_WindowMenu);
-            Controls.Add(m_DockPanel);
-            Controls.Add(menuStrip);
-            MainMenuStrip = menuStrip;
-            ClientSize = new Size(900, 600);
-            Text = "Terminal3";
+            InitializeComponent();
+            dockPanel.Theme = new PlainTheme();
             foreach (Type windowType in FindWindowTypes())
             {
                 using (DocumentWindow window = (DocumentWindow)Activator.CreateInstance(windowType))
@@ -40,9 +27,9 @@ namespace RenmeVel.Terminal3
                     if (!window.IsVisible)
                         continue;
                     m_WindowTypes.Add(windowType.FullName, windowType);
-                    m_WindowMenu.DropDownItems.Add(window.WindowName, null, delegate
+                    windowMenu.DropDownItems.Add(window.WindowName, null, delegate
                     {
-                        ((DocumentWindow)Activator.CreateInstance(windowType)).Show(m_DockPanel);
+                        ((DocumentWindow)Activator.CreateInstance(windowType)).Show(dockPanel);
                     });
                 }
             }
@@ -86,13 +73,13 @@ namespace RenmeVel.Terminal3
         {
             base.OnLoad(e);
             if (File.Exists(LayoutPath))
-                m_DockPanel.LoadFromXml(LayoutPath, DeserializeDockContent);
+                dockPanel.LoadFromXml(LayoutPath, DeserializeDockContent);
         }
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
             Directory.CreateDirectory(Path.GetDirectoryName(LayoutPath));
-            m_DockPanel.SaveAsXml(LayoutPath);
+            dockPanel.SaveAsXml(LayoutPath);
         }
 
         /// <summary>
