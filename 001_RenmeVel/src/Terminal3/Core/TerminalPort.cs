@@ -20,7 +20,7 @@ namespace RenmeVel.Terminal3.Core
         private Color m_Color = Color.DodgerBlue;
         private PortFont m_Font = new PortFont(FontFamily.GenericMonospace.Name, 10, FontStyle.Regular);
         private Dictionary<String, Object> m_AssociatedObjects = new Dictionary<String, Object>();
-        private Stream m_Stream;
+        private volatile Stream m_Stream;
         public event EventHandler<DataEventArgs> DataReceived;
 
         public String PortName
@@ -104,9 +104,9 @@ namespace RenmeVel.Terminal3.Core
         {
             m_SerialPort.ReadTimeout = 200;
             m_SerialPort.Open();
-            m_Stream = m_SerialPort.BaseStream;
+            Stream stream = m_Stream = m_SerialPort.BaseStream;
             SynchronizationContext context = SynchronizationContext.Current ?? new SynchronizationContext();
-            Thread reader = new Thread(delegate() { Read(m_Stream, context); });
+            Thread reader = new Thread(delegate() { Read(stream, context); });
             reader.IsBackground = true;
             reader.Start();
         }
