@@ -6,6 +6,7 @@ namespace RenmeVel.Terminal3.Tests
     using System.IO;
     using System.IO.Ports;
     using System.Linq;
+    using System.Reflection;
     using System.Threading;
     using System.Windows.Forms;
     using RenmeVel.Terminal3.Core;
@@ -102,6 +103,11 @@ namespace RenmeVel.Terminal3.Tests
                 Thread.Sleep(500);
                 Application.DoEvents();
                 Assert.Equal("OK", terminal.Text);
+
+                Ui.Choose(button, "Open");
+                Ui.Answer(DialogResult.Yes);
+                Ui.Choose(button, "Remove");
+                Assert.Throws<InvalidOperationException>(() => port.Write("removed"));
             }
         }
 
@@ -111,8 +117,12 @@ namespace RenmeVel.Terminal3.Tests
             using (MainForm form = Ui.ShowMainForm())
             {
                 GraphWindow window = Ui.OpenWindow<GraphWindow>(form, "Graph");
-                OpenPort(window, End);
+                TerminalPort port = (TerminalPort)OpenPort(window, End).Tag;
                 CurveItem curve = Ui.Find<ZedGraphControl>(window, "graph").GraphPane.CurveList[End];
+                // Mono drops what a posted handler throws, so the port's event is raised here directly.
+                EventHandler<DataEventArgs> received = (EventHandler<DataEventArgs>)typeof(TerminalPort).GetField("DataReceived", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(port);
+                foreach (String chunk in new[] { "4,", "5\n", "x,y\n" })
+                    received(port, new DataEventArgs(chunk));
                 foreach (String message in new[] { "1,2\n", "2,4\n", "3,1\n" })
                 {
                     int count = curve.Points.Count;

@@ -101,11 +101,12 @@ namespace RenmeVel.Terminal3.GraphWindow
         protected override void OnPortDataReceived(object sender, DataEventArgs e)
         {
             string[] points = e.Data.Split(',');
+            double x, y;
             // Curves are keyed by port name, so this lookup only finds a curve while the port's
-            // curve label still matches its current PortName. Each message must hold at least two
-            // comma-separated numbers. Text after the second comma is ignored.
-            this.graph.GraphPane.CurveList[(sender as TerminalPort).PortName].AddPoint
-                (Double.Parse(points[0]), Double.Parse(points[1]));
+            // curve label still matches its current PortName. A message that does not start with
+            // two comma-separated numbers adds no point. Text after the second comma is ignored.
+            if (points.Length > 1 && Double.TryParse(points[0], out x) && Double.TryParse(points[1], out y))
+                this.graph.GraphPane.CurveList[(sender as TerminalPort).PortName].AddPoint(x, y);
             // Adding a point does not repaint the control, so the chart is invalidated to show the
             // new data.
             this.graph.Invalidate();

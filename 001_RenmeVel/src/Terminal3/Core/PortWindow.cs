@@ -140,8 +140,9 @@ namespace RenmeVel.Terminal3.Core
             ToolStripSplitButton button = (sender as ToolStripMenuItem).OwnerItem as ToolStripSplitButton;
             if (MessageBox.Show(this, "Are you sure that you want to delete " + button.Text + "?", Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                // The port is removed first, dropping its handlers, before its button leaves the
-                // strip.
+                // The port is closed and removed first, dropping its handlers, before its button
+                // leaves the strip.
+                (button.Tag as TerminalPort).Close();
                 RemoveTerminalPort(button.Tag as TerminalPort);
                 toolStrip.Items.Remove(button);
             }
