@@ -32,7 +32,7 @@ namespace RenmeVel.Terminal3.GraphWindow
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GraphWindow));
             this.graph = new ZedGraph.ZedGraphControl();
-            this.panel1.SuspendLayout();
+            this.topPanel.SuspendLayout();
             this.propertyHeaderPanel.SuspendLayout();
             this.propertyPanel.SuspendLayout();
             this.SuspendLayout();
@@ -49,9 +49,9 @@ namespace RenmeVel.Terminal3.GraphWindow
             // 
             this.btnCrlf.Location = new System.Drawing.Point(775, 27);
             // 
-            // panel1
+            // topPanel
             // 
-            this.panel1.Size = new System.Drawing.Size(824, 54);
+            this.topPanel.Size = new System.Drawing.Size(824, 54);
             // 
             // imageList
             // 
@@ -92,11 +92,11 @@ namespace RenmeVel.Terminal3.GraphWindow
             this.Name = "GraphWindow";
             this.TabText = "Graph";
             this.Text = "Graph";
-            this.Controls.SetChildIndex(this.panel1, 0);
+            this.Controls.SetChildIndex(this.topPanel, 0);
             this.Controls.SetChildIndex(this.propertyPanel, 0);
             this.Controls.SetChildIndex(this.graph, 0);
-            this.panel1.ResumeLayout(false);
-            this.panel1.PerformLayout();
+            this.topPanel.ResumeLayout(false);
+            this.topPanel.PerformLayout();
             this.propertyHeaderPanel.ResumeLayout(false);
             this.propertyPanel.ResumeLayout(false);
             this.ResumeLayout(false);

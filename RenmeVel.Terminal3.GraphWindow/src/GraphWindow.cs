@@ -100,12 +100,12 @@ namespace RenmeVel.Terminal3.GraphWindow
         /// <param name="e">Serial data event arguments.</param>
         protected override void OnPortDataReceived(object sender, DataEventArgs e)
         {
-            string[] points = e.Data.Split(',');
+            string[] coordinates = e.Data.Split(',');
             double x, y;
             // Curves are keyed by port name, so this lookup only finds a curve while the port's
             // curve label still matches its current PortName. A message that does not start with
             // two comma-separated numbers adds no point. Text after the second comma is ignored.
-            if (points.Length > 1 && Double.TryParse(points[0], out x) && Double.TryParse(points[1], out y))
+            if (coordinates.Length > 1 && Double.TryParse(coordinates[0], out x) && Double.TryParse(coordinates[1], out y))
                 this.graph.GraphPane.CurveList[(sender as TerminalPort).PortName].AddPoint(x, y);
             // Adding a point does not repaint the control, so the chart is invalidated to show the
             // new data.

@@ -35,7 +35,7 @@ namespace RenmeVel.Terminal3.Core
             this.cboData = new System.Windows.Forms.ComboBox();
             this.btnSend = new System.Windows.Forms.Button();
             this.btnCrlf = new System.Windows.Forms.Button();
-            this.panel1 = new System.Windows.Forms.Panel();
+            this.topPanel = new System.Windows.Forms.Panel();
             this.chkEscape = new System.Windows.Forms.CheckBox();
             this.imageList = new System.Windows.Forms.ImageList(this.components);
             this.propertyHeaderPanel = new System.Windows.Forms.Panel();
@@ -44,7 +44,7 @@ namespace RenmeVel.Terminal3.Core
             this.propertyGrid = new System.Windows.Forms.PropertyGrid();
             this.propertyPanel = new System.Windows.Forms.Panel();
             this.toolStrip.SuspendLayout();
-            this.panel1.SuspendLayout();
+            this.topPanel.SuspendLayout();
             this.propertyHeaderPanel.SuspendLayout();
             this.propertyPanel.SuspendLayout();
             this.SuspendLayout();
@@ -100,18 +100,18 @@ namespace RenmeVel.Terminal3.Core
             this.btnCrlf.UseVisualStyleBackColor = true;
             this.btnCrlf.Click += new System.EventHandler(this.btnCrlf_Click);
             // 
-            // panel1
+            // topPanel
             // 
-            this.panel1.Controls.Add(this.chkEscape);
-            this.panel1.Controls.Add(this.btnCrlf);
-            this.panel1.Controls.Add(this.btnSend);
-            this.panel1.Controls.Add(this.cboData);
-            this.panel1.Controls.Add(this.toolStrip);
-            this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.panel1.Location = new System.Drawing.Point(0, 0);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(292, 54);
-            this.panel1.TabIndex = 4;
+            this.topPanel.Controls.Add(this.chkEscape);
+            this.topPanel.Controls.Add(this.btnCrlf);
+            this.topPanel.Controls.Add(this.btnSend);
+            this.topPanel.Controls.Add(this.cboData);
+            this.topPanel.Controls.Add(this.toolStrip);
+            this.topPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.topPanel.Location = new System.Drawing.Point(0, 0);
+            this.topPanel.Name = "topPanel";
+            this.topPanel.Size = new System.Drawing.Size(292, 54);
+            this.topPanel.TabIndex = 4;
             // 
             // chkEscape
             // 
@@ -193,14 +193,14 @@ namespace RenmeVel.Terminal3.Core
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(292, 266);
             this.Controls.Add(this.propertyPanel);
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.topPanel);
             this.Name = "PortWindow";
             this.TabText = "Port";
             this.Text = "Port";
             this.toolStrip.ResumeLayout(false);
             this.toolStrip.PerformLayout();
-            this.panel1.ResumeLayout(false);
-            this.panel1.PerformLayout();
+            this.topPanel.ResumeLayout(false);
+            this.topPanel.PerformLayout();
             this.propertyHeaderPanel.ResumeLayout(false);
             this.propertyPanel.ResumeLayout(false);
             this.ResumeLayout(false);
@@ -222,7 +222,7 @@ namespace RenmeVel.Terminal3.Core
         protected System.Windows.Forms.ComboBox cboData;
         protected System.Windows.Forms.Button btnSend;
         protected System.Windows.Forms.Button btnCrlf;
-        protected System.Windows.Forms.Panel panel1;
+        protected System.Windows.Forms.Panel topPanel;
         /// <summary>
         /// Keys Green, Red and Blue must match the image keys set in code.
         /// </summary>
