@@ -37,13 +37,10 @@ namespace RenmeVel
         /// </summary>
         public static T Deserialize<T>(String path)
         {
-            T returnValue = default(T);
             using (FileStream stream = new FileStream(path, FileMode.Open))
             {
-                returnValue = Deserialize<T>(stream);
-                stream.Close();
+                return Deserialize<T>(stream);
             }
-            return returnValue;
         }
     }
 }

@@ -65,7 +65,7 @@ namespace RenmeVel.Terminal3.Core
             {
                 if (e.PropertyName == "PortName")
                 {
-                    ((sender as TerminalPort).AssociatedObjects["ToolStripButton"] as ToolStripSplitButton).Text = port.PortName;
+                    (port.AssociatedObjects["ToolStripButton"] as ToolStripSplitButton).Text = port.PortName;
                 }
             };
             
